@@ -5,9 +5,7 @@ namespace DDSDemo {
     using System.Diagnostics;
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Ink;
     using System.Windows.Markup;
-    using System.Windows.Media.Animation;
     
     
     public partial class App : System.Windows.Application {

@@ -2,8 +2,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 using DDSDemo.Web;
 
 namespace DDSDemo

@@ -3,15 +3,8 @@
 namespace DDSDemo {
     using System;
     using System.Windows;
-    using System.Windows.Automation;
-    using System.Windows.Automation.Peers;
-    using System.Windows.Automation.Provider;
     using System.Windows.Controls;
-    using System.Windows.Controls.Primitives;
-    using System.Windows.Ink;
     using System.Windows.Markup;
-    using System.Windows.Media.Animation;
-    using System.Windows.Resources;
     
     
     public partial class MainPage : System.Windows.Controls.UserControl {
