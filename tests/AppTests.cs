@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel.DataAnnotations;
 using System.IO;
 using System.Net;
@@ -9,9 +11,16 @@ using DDSDemo.Web;
 using Xunit;
 
 // Application.Current, the dispatcher and the page are process-wide: these tests run one after another.
-public class AppTests
+public class AppTests : IClassFixture<Site>
 {
-    private static int FreePort()
+    private readonly Site site;
+
+    public AppTests(Site site)
+    {
+        this.site = site;
+    }
+
+    internal static int FreePort()
     {
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
@@ -59,5 +68,52 @@ public class AppTests
     {
         WebContext context = new WebContext();
         Assert.Same(context, WebContext.Current);
+    }
+
+    [Fact]
+    public void TheFirstTenProductsOfTheSiteAreBound()
+    {
+        string[] names = Enumerable.Range(1, 12).Select(i => "Product " + i).Reverse().ToArray();
+        site.SetProducts(names);
+        StringWriter page = new StringWriter();
+        Console.SetError(page);
+        App app = new App();
+
+        app.Run(site.Address);
+
+        MainPage mainPage = Assert.IsType<MainPage>(app.RootVisual);
+        IEnumerable<Product> products = Assert.IsAssignableFrom<IEnumerable<Product>>(mainPage.DataContext);
+        Assert.Equal(names.Take(10), products.Select(product => product.ProductName));
+        Assert.Equal(1m, products.First().UnitPrice);
+        Assert.Empty(page.ToString());
+    }
+
+    [Fact]
+    public void NoProductsLeavesTheChartUnbound()
+    {
+        site.SetProducts();
+        StringWriter page = new StringWriter();
+        Console.SetError(page);
+        App app = new App();
+
+        app.Run(site.Address);
+
+        Assert.Null(Assert.IsType<MainPage>(app.RootVisual).DataContext);
+        Assert.Empty(page.ToString());
+    }
+
+    [Fact]
+    public void LoadingAgainKeepsOneProductPerProductIDAndItsKey()
+    {
+        site.SetProducts("Chai", "Chang");
+        DomainService1 service = new DomainService1(new Uri(site.Address, "DDSDemo-Web-DomainService1.svc"));
+
+        service.Load(service.GetProductsQuery());
+        Product chai = service.Products.First();
+        service.Load(service.GetProductsQuery());
+
+        Assert.Equal(2, service.Products.Count);
+        Assert.Same(chai, service.Products.First());
+        Assert.Throws<InvalidOperationException>(() => chai.ProductID = 99);
     }
 }
