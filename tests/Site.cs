@@ -50,7 +50,7 @@ public sealed class Site : IDisposable
     {
         using SqliteConnection connection = new SqliteConnection("Data Source=" + database + ";Pooling=False");
         connection.Open();
-        SqliteCommand command = new SqliteCommand(sql, connection);
+        using SqliteCommand command = new SqliteCommand(sql, connection);
         foreach ((string name, object value) in parameters)
             command.Parameters.AddWithValue(name, value);
         command.ExecuteNonQuery();
